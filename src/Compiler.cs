@@ -1,0 +1,67 @@
+using Microsoft.CSharp;
+using System.CodeDom;
+using System.CodeDom.Compiler;
+using System.IO;
+using System.Text;
+using System.Xml;
+namespace RenbeVia.XULCompiler.CompilerClass
+{
+	public class Compiler
+	{
+		internal Compiler()
+		{
+		}
+		
+		/// <summary>
+		/// Returns null when /form/compilerinfo or its inherits attribute is absent. Otherwise the
+		/// class is named from inherits: inherits="MainForm" yields MainForm_XULUI deriving from
+		/// MainForm.
+		/// </summary>
+		public static byte[] GenerateCode(string inputFileName, string inputFileContent)
+		{
+			CSharpCodeProvider cSharpCodeProvider = new CSharpCodeProvider();
+			ICodeGenerator codeGenerator = cSharpCodeProvider.CreateGenerator();
+			StreamReader streamReader = File.OpenText(inputFileName);
+			XmlDocument xmlDocument = new XmlDocument();
+			// With no resolver, external DTDs and entities in the form file are not fetched during
+			// Load.
+			xmlDocument.XmlResolver = null;
+			xmlDocument.Load(streamReader);
+			XmlNode xmlNode = xmlDocument.SelectSingleNode("/form/compilerinfo");
+			byte[] result;
+			if (xmlNode == null)
+			{
+				result = null;
+			}
+			else
+			{
+				CodeNamespace codeNamespace = new CodeNamespace();
+				codeNamespace.Imports.Add(new CodeNamespaceImport("RenbeVia.Common"));
+				codeNamespace.Imports.Add(new CodeNamespaceImport("RenbeVia.UI"));
+				if (xmlNode.Attributes["inherits"] == null)
+				{
+					result = null;
+				}
+				else
+				{
+					CodeTypeDeclaration codeTypeDeclaration = new CodeTypeDeclaration(xmlNode.Attributes["inherits"].Value + "_XULUI");
+					codeTypeDeclaration.BaseTypes.Add(xmlNode.Attributes["inherits"].Value);
+					codeNamespace.Types.Add(codeTypeDeclaration);
+					codeTypeDeclaration.IsClass = true;
+					// Without a namespace attribute the name stays empty, and the type is emitted
+					// at global scope.
+					if (xmlNode.Attributes["namespace"] != null)
+					{
+						codeNamespace.Name = xmlNode.Attributes["namespace"].Value;
+					}
+					StringBuilder stringBuilder = new StringBuilder();
+					StringWriter stringWriter = new StringWriter(stringBuilder);
+					codeGenerator.GenerateCodeFromNamespace(codeNamespace, stringWriter, null);
+					// Characters outside ASCII become '?' in the returned bytes.
+					result = Encoding.ASCII.GetBytes(stringBuilder.ToString());
+				}
+			}
+			return result;
+		}
+	}
+}
