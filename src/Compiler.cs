@@ -21,7 +21,7 @@ namespace RenbeVia.XULCompiler.CompilerClass
 		{
 			CSharpCodeProvider cSharpCodeProvider = new CSharpCodeProvider();
 			ICodeGenerator codeGenerator = cSharpCodeProvider.CreateGenerator();
-			StreamReader streamReader = File.OpenText(inputFileName);
+			using StreamReader streamReader = File.OpenText(inputFileName);
 			XmlDocument xmlDocument = new XmlDocument();
 			// With no resolver, external DTDs and entities in the form file are not fetched during
 			// Load.

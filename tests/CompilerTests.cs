@@ -13,8 +13,17 @@ namespace RenbeVia.XULCompiler.Tests
 		{
 			string formFileName = Path.GetTempFileName();
 			File.WriteAllText(formFileName, formContent);
-			byte[] generatedCode = Compiler.GenerateCode(formFileName, formContent);
-			File.Delete(formFileName);
+			byte[] generatedCode;
+			try
+			{
+				generatedCode = Compiler.GenerateCode(formFileName, formContent);
+			}
+			finally
+			{
+				// Fails while GenerateCode still holds the form file open, also after it threw.
+				File.Open(formFileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+				File.Delete(formFileName);
+			}
 			return generatedCode == null ? null : Encoding.ASCII.GetString(generatedCode);
 		}
 
@@ -33,6 +42,7 @@ namespace RenbeVia.XULCompiler.Tests
 		{
 			Assert.Null(GenerateFromForm("<form />"));
 			Assert.Null(GenerateFromForm("<form><compilerinfo namespace=\"Sample.Forms\" /></form>"));
+			Assert.Throws<System.Xml.XmlException>(() => GenerateFromForm("<form>"));
 		}
 
 		[Fact]
