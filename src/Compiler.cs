@@ -27,9 +27,9 @@ namespace RenbeVia.XULCompiler.CompilerClass
 			// Load.
 			xmlDocument.XmlResolver = null;
 			xmlDocument.Load(streamReader);
-			XmlNode xmlNode = xmlDocument.SelectSingleNode("/form/compilerinfo");
+			XmlNode compilerInfoNode = xmlDocument.SelectSingleNode("/form/compilerinfo");
 			byte[] result;
-			if (xmlNode == null)
+			if (compilerInfoNode == null)
 			{
 				result = null;
 			}
@@ -38,21 +38,21 @@ namespace RenbeVia.XULCompiler.CompilerClass
 				CodeNamespace codeNamespace = new CodeNamespace();
 				codeNamespace.Imports.Add(new CodeNamespaceImport("RenbeVia.Common"));
 				codeNamespace.Imports.Add(new CodeNamespaceImport("RenbeVia.UI"));
-				if (xmlNode.Attributes["inherits"] == null)
+				if (compilerInfoNode.Attributes["inherits"] == null)
 				{
 					result = null;
 				}
 				else
 				{
-					CodeTypeDeclaration codeTypeDeclaration = new CodeTypeDeclaration(xmlNode.Attributes["inherits"].Value + "_XULUI");
-					codeTypeDeclaration.BaseTypes.Add(xmlNode.Attributes["inherits"].Value);
+					CodeTypeDeclaration codeTypeDeclaration = new CodeTypeDeclaration(compilerInfoNode.Attributes["inherits"].Value + "_XULUI");
+					codeTypeDeclaration.BaseTypes.Add(compilerInfoNode.Attributes["inherits"].Value);
 					codeNamespace.Types.Add(codeTypeDeclaration);
 					codeTypeDeclaration.IsClass = true;
 					// Without a namespace attribute the name stays empty, and the type is emitted
 					// at global scope.
-					if (xmlNode.Attributes["namespace"] != null)
+					if (compilerInfoNode.Attributes["namespace"] != null)
 					{
-						codeNamespace.Name = xmlNode.Attributes["namespace"].Value;
+						codeNamespace.Name = compilerInfoNode.Attributes["namespace"].Value;
 					}
 					StringBuilder stringBuilder = new StringBuilder();
 					StringWriter stringWriter = new StringWriter(stringBuilder);
